@@ -38,7 +38,7 @@ namespace LanviRex.Expressions.Models.Path
         if (obj == null)
           return 0;
         else
-          return obj.GetHashCode();
+          return obj.Name.GetHashCode();
       }
     }
   }
