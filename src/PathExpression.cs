@@ -15,6 +15,8 @@ namespace LanviRex.Expressions.Models.Path
 
     public override System.Type Type => _type;
 
+    public override ExpressionType NodeType => ExpressionType.Extension;
+
     public PathExpression(ParsedPath path, System.Type type)
     {
       if (type == null)

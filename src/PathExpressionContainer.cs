@@ -18,6 +18,8 @@ namespace LanviRex.Expressions.Models.Path
 
     public override Type Type => _type;
 
+    public override ExpressionType NodeType => ExpressionType.Extension;
+
     public PathExpressionContainer(IReadOnlyCollection<ParsedPath> innerPaths, Expression expression, bool isNullEqualityComparison)
     {
       if (innerPaths == null)
