@@ -17,6 +17,7 @@ namespace LanviRex.Expressions.Tests
 
       Assert.Equal(typeof(bool), container.Type);
       Assert.Equal(typeof(bool), Expression.Lambda(container, x).Body.Type);
+      Assert.Contains(nameof(PathExpressionContainer), Expression.Lambda(container, x).ToString());
       Assert.Equal(typeof(bool), Expression.LessThan(guarded, pathNode).Type);
     }
   }
