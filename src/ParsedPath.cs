@@ -40,7 +40,7 @@ namespace LanviRex.Expressions.Models.Path
     {
       var item = Elements[index];
       if (item == null)
-        throw new System.InvalidOperationException(string.Format("Null element in path"));
+        throw new System.InvalidOperationException("Null element in path");
       return item;
     }
 
