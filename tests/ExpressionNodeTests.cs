@@ -14,10 +14,11 @@ namespace LanviRex.Expressions.Tests
       var pathNode = new PathExpression(path, typeof(decimal));
       var container = new PathExpressionContainer(new[] { path }, Expression.GreaterThan(pathNode, Expression.Constant(3m)), false);
       var guarded = new ExpressionWithPrecondition(Expression.Constant(3m), Expression.NotEqual(x, Expression.Constant(null)));
+      var lambda = Expression.Lambda(container, x);
 
       Assert.Equal(typeof(bool), container.Type);
-      Assert.Equal(typeof(bool), Expression.Lambda(container, x).Body.Type);
-      Assert.Contains(nameof(PathExpressionContainer), Expression.Lambda(container, x).ToString());
+      Assert.Equal(typeof(bool), lambda.Body.Type);
+      Assert.Contains(nameof(PathExpressionContainer), lambda.ToString());
       Assert.Equal(typeof(bool), Expression.LessThan(guarded, pathNode).Type);
     }
   }
